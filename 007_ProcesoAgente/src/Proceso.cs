@@ -1,5 +1,6 @@
 using AgenteEntidades;
 using LoggerClientFacade;
+using LoggerClientFacade.Clases;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

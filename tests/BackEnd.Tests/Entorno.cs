@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using LoggerClientFacade;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// Shared test setup: SystemDrive points at a scratch folder, the working folder is the test
+    /// output (where RutaWebServices lives), and the server list is written by GenerarWebServices.
+    /// </summary>
+    public static class Entorno
+    {
+        public static readonly string Unidad = Path.Combine(Path.GetTempPath(), "BackEndTests" + Guid.NewGuid().ToString("N"));
+
+        static Entorno()
+        {
+            Directory.CreateDirectory(Path.Combine(Unidad, "MAPCampanas"));
+            Environment.SetEnvironmentVariable("SystemDrive", Unidad);
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            new Funciones().GenerarWebServices(Dns.GetHostName());
+        }
+
+        /// <summary>Runs the setup above once; each test class calls it first.</summary>
+        public static void Preparar()
+        {
+        }
+
+        public static string Archivo(string relativo)
+        {
+            return Path.Combine(Unidad, "MAPCampanas", relativo);
+        }
+
+        /// <summary>Points the server list at a closed port until disposed.</summary>
+        public static IDisposable ServidorCaido()
+        {
+            return new Caido();
+        }
+
+        public static int PuertoLibre()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return puerto;
+        }
+
+        private class Caido : IDisposable
+        {
+            private readonly string original = File.ReadAllText("WebServers.xml");
+
+            public Caido()
+            {
+                File.WriteAllText("WebServers.xml", Regex.Replace(original, "http://[^/]+/", "http://127.0.0.1:" + PuertoLibre() + "/"));
+            }
+
+            public void Dispose()
+            {
+                File.WriteAllText("WebServers.xml", original);
+            }
+        }
+    }
+}
