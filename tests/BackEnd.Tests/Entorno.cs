@@ -36,6 +36,17 @@ namespace BackEnd.Tests
             return Path.Combine(Unidad, "MAPCampanas", relativo);
         }
 
+        /// <summary>A path inside the stand-in server's folder, stubs/LoggerWS.</summary>
+        public static string Servidor(string relativo)
+        {
+            DirectoryInfo carpeta = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(carpeta.FullName, "BackEnd.sln")))
+            {
+                carpeta = carpeta.Parent;
+            }
+            return Path.Combine(carpeta.FullName, "stubs", "LoggerWS", relativo);
+        }
+
         /// <summary>Points the server list at a closed port until disposed.</summary>
         public static IDisposable ServidorCaido()
         {

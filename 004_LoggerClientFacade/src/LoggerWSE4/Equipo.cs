@@ -1,4 +1,5 @@
 using AgenteEntidades;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace LoggerClientFacade.LoggerWSE4.Equipo
@@ -6,6 +7,7 @@ namespace LoggerClientFacade.LoggerWSE4.Equipo
     /// <summary>
     /// Client proxy of the Equipo web service.
     /// </summary>
+    [WebServiceBinding(Namespace = "http://tempuri.org/")]
     public class Equipo : ServicioWeb
     {
         public Equipo(int servidorId) : base(servidorId, "Equipo") { }

@@ -1,4 +1,5 @@
 using System;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace LoggerClientFacade.LoggerWSE4.Funciones
@@ -6,6 +7,7 @@ namespace LoggerClientFacade.LoggerWSE4.Funciones
     /// <summary>
     /// Client proxy of the Funciones web service.
     /// </summary>
+    [WebServiceBinding(Namespace = "http://tempuri.org/")]
     public class Funciones : ServicioWeb
     {
         public Funciones(int servidorId) : base(servidorId, "Funciones") { }

@@ -1,6 +1,7 @@
 using DraveNix;
 using DraveNix.AutoLogin;
 using DraveNix.Restricciones;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace LoggerClientFacade.LoggerWSE4.Logger
@@ -8,6 +9,7 @@ namespace LoggerClientFacade.LoggerWSE4.Logger
     /// <summary>
     /// Client proxy of the Logger web service.
     /// </summary>
+    [WebServiceBinding(Namespace = "http://tempuri.org/")]
     public class Logger : ServicioWeb
     {
         public Logger(int servidorId) : base(servidorId, "Logger") { }

@@ -1,4 +1,5 @@
 using LoggerUpdaterBE;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace LoggerClientFacade.LoggerWSE4.LoggerUpdater
@@ -6,6 +7,7 @@ namespace LoggerClientFacade.LoggerWSE4.LoggerUpdater
     /// <summary>
     /// Client proxy of the LoggerUpdater web service.
     /// </summary>
+    [WebServiceBinding(Namespace = "http://tempuri.org/")]
     public class LoggerUpdater : ServicioWeb
     {
         public LoggerUpdater(int servidorId) : base(servidorId, "LoggerUpdater") { }

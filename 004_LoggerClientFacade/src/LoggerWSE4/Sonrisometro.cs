@@ -1,4 +1,5 @@
 using DraveNix;
+using System.Web.Services;
 using System.Web.Services.Protocols;
 
 namespace LoggerClientFacade.LoggerWSE4.Sonrisometro
@@ -6,6 +7,7 @@ namespace LoggerClientFacade.LoggerWSE4.Sonrisometro
     /// <summary>
     /// Client proxy of the Sonrisometro web service.
     /// </summary>
+    [WebServiceBinding(Namespace = "http://tempuri.org/")]
     public class Sonrisometro : ServicioWeb
     {
         public Sonrisometro(int servidorId) : base(servidorId, "Sonrisometro") { }
