@@ -6,6 +6,7 @@ using System.Configuration;
 using System.IO;
 using System.Web;
 using System.Xml.Serialization;
+using AgenteEntidades;
 using DraveNix;
 
 namespace LoggerWS
@@ -14,6 +15,8 @@ namespace LoggerWS
     public class Semilla
     {
         public List<FichaOperador> Operadores = new List<FichaOperador>();
+        public List<EquipoInfo> Equipos = new List<EquipoInfo>();
+        public List<WMIClase> WMIClases = new List<WMIClase>();
     }
 
     /// <summary>
