@@ -8,6 +8,8 @@ using System.Web;
 using System.Xml.Serialization;
 using AgenteEntidades;
 using DraveNix;
+using DraveNix.AutoLogin;
+using DraveNix.Restricciones;
 
 namespace LoggerWS
 {
@@ -17,6 +19,14 @@ namespace LoggerWS
         public List<FichaOperador> Operadores = new List<FichaOperador>();
         public List<EquipoInfo> Equipos = new List<EquipoInfo>();
         public List<WMIClase> WMIClases = new List<WMIClase>();
+        public List<PuestoDatos> Puestos = new List<PuestoDatos>();
+        public List<RestriccionesTipo> Restricciones = new List<RestriccionesTipo>();
+        public List<AutoLoginOperador> AutoLogin = new List<AutoLoginOperador>();
+        public List<CapturaDatos> Capturas = new List<CapturaDatos>();
+        /// <summary>The event catalogue: which events need a supervisor to start or to end.</summary>
+        public List<Eventos> Incidencias = new List<Eventos>();
+        /// <summary>The operators' events, the owner in Asesor.</summary>
+        public List<Eventos> Eventos = new List<Eventos>();
     }
 
     /// <summary>
@@ -24,8 +34,33 @@ namespace LoggerWS
     /// </summary>
     public class FichaOperador
     {
+        [XmlAttribute] public bool Activo = true;
+        [XmlAttribute] public bool Supervisor;
+        [XmlAttribute] public int SupervisorId;
+        [XmlAttribute] public int Refrigerio = 30;
+        [XmlAttribute] public string ClaveRRHH;
+        /// <summary>Shift start and end, in minutes of the day.</summary>
+        [XmlAttribute] public int TurnoInicio;
+        [XmlAttribute] public int TurnoFin = 1440;
         public Operador Datos;
         public string Texto = string.Empty;
+        public List<DraveNix.Campanas> Obligaciones = new List<DraveNix.Campanas>();
+        public List<Mensajeria> Mensajes = new List<Mensajeria>();
+        /// <summary>The logger session: its host and state (A active, B locked, C closed).</summary>
+        public string Host;
+        public string Sesion = "C";
+        public bool AsistenciaCerrada;
+
+        /// <summary>A copy of the record for the client, without the key.</summary>
+        public Operador Publico()
+        {
+            XmlSerializer serializador = new XmlSerializer(typeof(Operador));
+            StringWriter texto = new StringWriter();
+            serializador.Serialize(texto, Datos);
+            Operador copia = (Operador)serializador.Deserialize(new StringReader(texto.ToString()));
+            copia.Clave = null;
+            return copia;
+        }
     }
 
     public static class Almacen
@@ -62,6 +97,11 @@ namespace LoggerWS
             {
                 return Datos.Operadores.Find(condicion);
             }
+        }
+
+        public static FichaOperador OperadorPorDni(string dni)
+        {
+            return Operador(f => f.Datos.EmpleadoDni == dni);
         }
 
         public static FichaOperador OperadorPorId(int operadorId)
