@@ -10,6 +10,7 @@ using AgenteEntidades;
 using DraveNix;
 using DraveNix.AutoLogin;
 using DraveNix.Restricciones;
+using LoggerUpdaterBE;
 
 namespace LoggerWS
 {
@@ -27,6 +28,8 @@ namespace LoggerWS
         public List<Eventos> Incidencias = new List<Eventos>();
         /// <summary>The operators' events, the owner in Asesor.</summary>
         public List<Eventos> Eventos = new List<Eventos>();
+        public List<Tarea> Tareas = new List<Tarea>();
+        public List<SonrisometroBE> Sonrisas = new List<SonrisometroBE>();
     }
 
     /// <summary>

@@ -1,0 +1,2 @@
+<%-- Stand-in for the back-end Sonrisometro web service. --%>
+<%@ WebService Language="C#" Class="LoggerWS.Sonrisometro, LoggerWS" %>
