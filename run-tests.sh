@@ -9,6 +9,9 @@ mono stubs/LoggerWS/bin/LoggerWS.exe &
 servidor=$!
 trap 'kill $servidor' EXIT
 puerto=$(sed -n 's/.*key="Puerto" value="\([0-9]*\)".*/\1/p' stubs/LoggerWS/App.config)
-until (exec 3<>"/dev/tcp/127.0.0.1/$puerto") 2>/dev/null; do sleep 0.2; done
+until (exec 3<>"/dev/tcp/127.0.0.1/$puerto") 2>/dev/null; do
+    kill -0 $servidor
+    sleep 0.2
+done
 cd tests/BackEnd.Tests/bin
 xvfb-run -a mono xunit.console.exe BackEnd.Tests.dll -noappdomain
