@@ -102,6 +102,13 @@ namespace LoggerWS
             }
         }
 
+        /// <summary>The seat assigned to the host, or -1.</summary>
+        public static int PuestoId(string hostName)
+        {
+            PuestoDatos puesto = Datos.Puestos.Find(p => p.Hostname == hostName);
+            return puesto == null ? -1 : puesto.PuestoId;
+        }
+
         public static FichaOperador OperadorPorDni(string dni)
         {
             return Operador(f => f.Datos.EmpleadoDni == dni);

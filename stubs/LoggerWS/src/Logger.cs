@@ -87,8 +87,7 @@ namespace LoggerWS
         [WebMethod]
         public int ObtenerPuestoAsignacion(string hostName, string token)
         {
-            PuestoDatos puesto = Almacen.Datos.Puestos.Find(p => p.Hostname == hostName);
-            return puesto == null ? -1 : puesto.PuestoId;
+            return Almacen.PuestoId(hostName);
         }
 
         /// <summary>The extension of the host's equipment record.</summary>
@@ -146,7 +145,7 @@ namespace LoggerWS
         [WebMethod]
         public RestriccionesTipo ObtenerRestricciones(string hostName, string token)
         {
-            if (ObtenerPuestoAsignacion(hostName, token) == -1)
+            if (Almacen.PuestoId(hostName) == -1)
             {
                 return new RestriccionesTipo();
             }

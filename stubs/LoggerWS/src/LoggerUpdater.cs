@@ -20,7 +20,7 @@ namespace LoggerWS
         [WebMethod]
         public Tarea[] ObtenerTareasPendientes(string hostName, string token)
         {
-            int puestoId = new Logger().ObtenerPuestoAsignacion(hostName, token);
+            int puestoId = Almacen.PuestoId(hostName);
             lock (Almacen.Datos)
             {
                 return Almacen.Datos.Tareas.Where(t => t.PuestoId == puestoId && t.Estado == Pendiente).ToArray();
