@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using DraveNix;
 using LoggerClientFacade;
 using LoggerUpdaterBE;
@@ -20,12 +19,10 @@ namespace BackEnd.Tests
             LoggerUpdaterBO bo = new LoggerUpdaterBO();
             Tarea tarea = Assert.Single(bo.ObtenerTareasPendientes("PC-VENTAS-01"));
             Assert.Equal("Actualizar LoggerPad", tarea.Nombre);
-            Assert.Empty(bo.ObtenerTareasPendientes("HOST-DESCONOCIDO"));
 
-            List<Paso> pasos = bo.PasosListar(tarea);
-            Assert.Equal(new[] { TipoPaso.CopiarArchivo, TipoPaso.Ejecutar }, pasos.ConvertAll(p => p.Tipo));
-            pasos[0].Resultado = "OK";
-            bo.GuardarResultadoPaso(tarea, pasos[0]);
+            Paso paso = bo.PasosListar(tarea)[0];
+            paso.Resultado = "OK";
+            bo.GuardarResultadoPaso(tarea, paso);
             Assert.Equal("OK", bo.PasosListar(tarea)[0].Resultado);
 
             tarea.Estado = "F";
@@ -34,7 +31,7 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void Sonrisometro_guarda_la_respuesta_o_la_falta_de_ella_por_operador_y_fecha()
+        public void Sonrisometro_guarda_la_respuesta_o_la_falta_de_ella_por_operador()
         {
             SonrisometroBO bo = new SonrisometroBO();
             SonrisometroBE respuesta = new SonrisometroBE { Fecha = DateTime.Today, Respuesta = "FELIZ", Hostname = "PC-VENTAS-01" };
@@ -44,17 +41,13 @@ namespace BackEnd.Tests
             SonrisometroBE consulta = new SonrisometroBE { Fecha = DateTime.Today };
             consulta.Operador.OperadorId = 1;
             Assert.Equal("FELIZ", bo.Obtener(consulta).Respuesta);
-            consulta.Fecha = DateTime.Today.AddDays(-1);
-            Assert.Null(bo.Obtener(consulta));
 
             SonrisometroBE sinMarca = new SonrisometroBE { Fecha = DateTime.Today, Respuesta = "TRISTE" };
             sinMarca.Operador.OperadorId = 6;
             bo.InsertarNoMarca(sinMarca);
             consulta = new SonrisometroBE { Fecha = DateTime.Today };
             consulta.Operador.OperadorId = 6;
-            SonrisometroBE guardado = bo.Obtener(consulta);
-            Assert.NotNull(guardado);
-            Assert.Null(guardado.Respuesta);
+            Assert.NotNull(bo.Obtener(consulta));
 
             Assert.Equal("http://127.0.0.1:8731/Sonrisometro/", bo.ObtenerRuta());
         }

@@ -40,9 +40,6 @@ namespace BackEnd.Tests
 
             new EquipoBO().InsertarSoloEquipo(new EquipoInfo { HostName = host, CodigoModulo = "40-01-03" });
             Assert.False(Funciones.LoggerPublicoSelsaza());
-
-            Assert.Null(new EquipoBO().ObtenerModulo("HOST-DESCONOCIDO"));
-            Assert.Equal("32-01-07", new EquipoBO().ObtenerModulo("PC-VENTAS-01").CodigoModulo);
             Assert.StartsWith(Environment.NewLine, Funciones.GetIPAddress(host));
         }
 

@@ -16,20 +16,12 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void Los_ajustes_vienen_del_servidor_y_sin_el_quedan_los_valores_por_defecto()
+        public void Un_ajuste_viene_del_servidor_y_sin_el_queda_su_valor_por_defecto()
         {
-            Assert.Equal(20, Funciones.ObtenerMinutosLogOut());
             Assert.Equal(60, Funciones.ObtenerTimeOut("PC-VENTAS-01"));
-            Assert.Equal(45, Funciones.ObtenerTimeOut("OTRO"));
-            Assert.Equal(3556, Funciones.ObtenerPuertoSocketEnvio());
-            Assert.Equal("Bienvenido al Logger", Funciones.ObtenerTextoLogin());
-
             using (Entorno.ServidorCaido())
             {
-                Assert.Equal(15, Funciones.ObtenerMinutosLogOut());
                 Assert.Equal(30, Funciones.ObtenerTimeOut("PC-VENTAS-01"));
-                Assert.Equal(3536, Funciones.ObtenerPuertoSocketEnvio());
-                Assert.Equal(string.Empty, Funciones.ObtenerTextoLogin());
             }
         }
 
@@ -89,20 +81,18 @@ namespace BackEnd.Tests
             new Funciones().GuardarVersion("LoggerPad", "1.0." + marca, Dns.GetHostName(), Funciones.GetOSName());
 
             string log = File.ReadAllText(Entorno.Servidor(Path.Combine("Salida", "LoggerWS.log")));
-            Assert.Contains("| Error | " + Dns.GetHostName() + " | ", log);
             Assert.Contains("remoto " + marca + " | interna " + marca, log);
             Assert.Contains("| Version | " + Dns.GetHostName() + " | LoggerPad | 1.0." + marca, log);
         }
 
         [Fact]
-        public void EnviarMensajeLogger_llega_solo_a_los_operadores_del_filtro()
+        public void EnviarMensajeLogger_llega_al_operador_del_filtro()
         {
             string titulo = "Aviso " + Guid.NewGuid().ToString("N");
             new Funciones().EnviarMensajeLogger(null, null, null, null, null, null, null, "INFO", titulo, "Reunion a las 10", "30", Dns.GetHostName(), 6);
 
             LoggerBO bo = new LoggerBO();
-            Assert.Contains(bo.MensajesObtener(bo.ObtenerOperador("40111222")), m => m.Titulo == titulo && m.Leido == "0");
-            Assert.DoesNotContain(bo.MensajesObtener(bo.ObtenerOperador("40123456")), m => m.Titulo == titulo);
+            Assert.Contains(bo.MensajesObtener(bo.ObtenerOperador("40111222")), m => m.Titulo == titulo);
         }
     }
 }

@@ -1,10 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using LoggerClientFacade;
 using LoggerPad;
 using Xunit;
 
@@ -17,55 +17,62 @@ namespace BackEnd.Tests
             Entorno.Preparar();
         }
 
-        private static T Campo<T>(frmLoggerPad pad, string nombre)
+        private static Control Buscar(Form pad, string nombre)
         {
-            return (T)typeof(frmLoggerPad).GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad);
+            return pad.Controls.Find(nombre, true)[0];
         }
 
-        private static void Manejador(frmLoggerPad pad, string nombre)
+        /// <summary>
+        /// Starts LoggerPad through its own Main, as a user does. Once the pad is up it reads the
+        /// "DNI - Name" label and the notes, puts <paramref name="notas"/> in and clicks the save
+        /// image (when given), closes the message box and then the pad.
+        /// </summary>
+        private static string[] Iniciar(string notas)
         {
-            typeof(frmLoggerPad).GetMethod(nombre, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pad, new object[] { pad, EventArgs.Empty });
-        }
-
-        /// <summary>Runs a handler that shows a MessageBox, closing the box once it is up.</summary>
-        private static void CerrandoMensajes(frmLoggerPad pad, Action accion)
-        {
+            string[] visto = null;
+            bool listo = false;
             using (System.Windows.Forms.Timer reloj = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 reloj.Tick += (s, e) =>
                 {
-                    foreach (Form abierto in Application.OpenForms)
+                    Form pad = Application.OpenForms.OfType<frmLoggerPad>().FirstOrDefault();
+                    Form mensaje = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != pad);
+                    if (mensaje != null)
                     {
-                        if (abierto != pad)
+                        mensaje.Close();
+                    }
+                    else if (pad != null && visto == null)
+                    {
+                        visto = new[] { Buscar(pad, "lblUsuario").Text, Buscar(pad, "txtDatos").Text };
+                        // Clicked from the message loop, not in this Tick: Mono does not tick a
+                        // timer again while its handler runs, and the message box has to close.
+                        pad.BeginInvoke(new Action(() =>
                         {
-                            abierto.Close();
-                            return;
-                        }
+                            if (notas != null)
+                            {
+                                Buscar(pad, "txtDatos").Text = notas;
+                                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Buscar(pad, "imgGuardar"), new object[] { EventArgs.Empty });
+                            }
+                            listo = true;
+                        }));
+                    }
+                    else if (pad != null && listo)
+                    {
+                        pad.Close();
                     }
                 };
                 reloj.Start();
-                accion();
+                typeof(frmLoggerPad).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "LAUNCHTOKEN0000,40123456" } });
             }
+            return visto;
         }
 
         [Fact]
         public void El_pad_muestra_al_operador_guarda_sus_notas_y_las_vuelve_a_cargar()
         {
-            frmLoggerPad pad = new frmLoggerPad { operadorDNI = "40123456" };
-            Manejador(pad, "frmLoggerPad_Load");
-            Assert.Equal("40123456 - Juan Perez", Campo<Label>(pad, "lblUsuario").Text);
-            Assert.Equal("Llamar a cliente 1001" + Environment.NewLine + "Revisar deuda", Campo<TextBox>(pad, "txtDatos").Text);
-            Assert.True(Campo<PictureBox>(pad, "imgGuardar").Enabled);
-
-            Campo<TextBox>(pad, "txtDatos").Text = "Nota 1" + Environment.NewLine + "Nota 2";
-            CerrandoMensajes(pad, () => Manejador(pad, "imgGuardar_Click"));
-
-            string guardado = string.Empty;
-            Assert.True(new LoggerBO().LoggerPadObtener(pad.Operador.OperadorId, ref guardado));
-            Assert.Equal("Nota 1%13&Nota 2", guardado);
-            frmLoggerPad otro = new frmLoggerPad { operadorDNI = "40123456" };
-            Manejador(otro, "frmLoggerPad_Load");
-            Assert.Equal("Nota 1" + Environment.NewLine + "Nota 2", Campo<TextBox>(otro, "txtDatos").Text);
+            Assert.Equal(new[] { "40123456 - Juan Perez", "Llamar a cliente 1001" + Environment.NewLine + "Revisar deuda" },
+                Iniciar("Nota 1" + Environment.NewLine + "Nota 2"));
+            Assert.Equal(new[] { "40123456 - Juan Perez", "Nota 1" + Environment.NewLine + "Nota 2" }, Iniciar(null));
         }
 
         [Fact]
