@@ -152,7 +152,7 @@ namespace LoggerClientFacade
             catch (Exception ex) 
             { 
                 Funciones.GuardarError(ex); 
-                new Funciones().RegistrarLogTelefonia("LoggerClientFacade.LoggerBO | CerrarLogger | error:" + ex.ToString()); 
+                new Funciones().RegistrarLogTelefonia("LoggerClientFacade.LoggerBO | BloqueoLogger | error:" + ex.ToString()); 
             } 
         } 
         public int ObtenerRefrigerio(string operadorDNI) 
