@@ -1,3 +1,5 @@
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using DraveNix;
 using DraveNix.AutoLogin;
 using LoggerClientFacade;
@@ -73,7 +75,9 @@ namespace BackEnd.Tests
             filtro.AutoLoginAplicacion.Aplicacion.Id = 1;
             Assert.Equal("VEN_jperez", bo.AutoLoginLoggerListar(filtro).Usuario);
 
-            Assert.Equal("C:\\Temp", Assert.Single(bo.ObtenerRestricciones("PC-VENTAS-01").RutaBorrar).Ruta);
+            DraveNix.Restricciones.RestriccionesTipo restricciones = bo.ObtenerRestricciones("PC-VENTAS-01");
+            Assert.Equal("C:\\Temp", Assert.Single(restricciones.RutaBorrar).Ruta);
+            new BinaryFormatter().Serialize(new MemoryStream(), restricciones);
 
             Assert.True(bo.ObtenerRolSupervisor(3));
             Assert.Equal("Rosa Gomez", Assert.Single(bo.ListarSupervisoresArea(operador.OperadorId)).Asesor.NombreOperador);

@@ -1,4 +1,5 @@
 using DraveNix.Restricciones;
+using System;
 
 namespace DraveNix.Restricciones
 {
@@ -6,6 +7,7 @@ namespace DraveNix.Restricciones
     /// Same pattern as Restricciones: a lazy parent, and a constructor that sets only the parent's
     /// TipoId.
     /// </summary>
+    [Serializable]
     public class RutaBorrar
     {
         int? _RutaId;
