@@ -91,15 +91,17 @@ namespace LoggerClientFacade
             try
             {
                 int port = 2104;
-                UdpClient udpClient = new UdpClient();
-                udpClient.Connect("127.0.0.1", port);
+                using (UdpClient udpClient = new UdpClient())
+                {
+                    udpClient.Connect("127.0.0.1", port);
 
-                // ASCII encoding turns any non-ASCII character into '?', and the receiver sees
-                // that character.
-                Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
+                    // ASCII encoding turns any non-ASCII character into '?', and the receiver sees
+                    // that character.
+                    Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
 
-                udpClient.Send(arrBytesEnviar, arrBytesEnviar.Length);
-                udpClient.Close();
+                    udpClient.Send(arrBytesEnviar, arrBytesEnviar.Length);
+                    udpClient.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -111,13 +113,15 @@ namespace LoggerClientFacade
         {
             try
             {
-                UdpClient udpClient = new UdpClient();
-                udpClient.Connect(IP, Puerto);
+                using (UdpClient udpClient = new UdpClient())
+                {
+                    udpClient.Connect(IP, Puerto);
 
-                Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
+                    Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
 
-                udpClient.Send(arrBytesEnviar, arrBytesEnviar.Length);
-                udpClient.Close();
+                    udpClient.Send(arrBytesEnviar, arrBytesEnviar.Length);
+                    udpClient.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -135,27 +139,29 @@ namespace LoggerClientFacade
             bool RespuestaEnvio = false;
             try
             {
-                TcpClient tcpClient = new TcpClient();
-                tcpClient.Connect(IP, Puerto);
-
-                NetworkStream ns = tcpClient.GetStream();
-
-                if (ns.CanWrite)
+                using (TcpClient tcpClient = new TcpClient())
                 {
-                    Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
-                    ns.Write(arrBytesEnviar, 0, arrBytesEnviar.Length);
+                    tcpClient.Connect(IP, Puerto);
 
-                    tcpClient.Close();
-                    ns.Close();
+                    NetworkStream ns = tcpClient.GetStream();
 
-                    RespuestaEnvio = true;
-                }
-                else
-                {
-                    GuardarError(new ApplicationException("cannot write data from this stream"));
+                    if (ns.CanWrite)
+                    {
+                        Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
+                        ns.Write(arrBytesEnviar, 0, arrBytesEnviar.Length);
 
-                    tcpClient.Close();
-                    RespuestaEnvio = false;
+                        tcpClient.Close();
+                        ns.Close();
+
+                        RespuestaEnvio = true;
+                    }
+                    else
+                    {
+                        GuardarError(new ApplicationException("cannot write data from this stream"));
+
+                        tcpClient.Close();
+                        RespuestaEnvio = false;
+                    }
                 }
             }
             catch (SocketException SE)
@@ -1252,9 +1258,8 @@ namespace LoggerClientFacade
 
         /// <summary>
         /// Runs on a thread-pool thread when a client connects. Only the first 256 bytes of a
-        /// single Read are kept, and the buffer is decoded whole, so a shorter reply comes back
-        /// padded with trailing NUL characters. Any failure is swallowed, which leaves
-        /// RespuestaSocket at "[error]" so the caller times out.
+        /// single Read are kept. A client that closes without sending anything, or any failure,
+        /// which is swallowed, leaves RespuestaSocket at "[error]" so the caller times out.
         /// </summary>
         static void SocketListenCallback(IAsyncResult ar)
         {
@@ -1262,14 +1267,18 @@ namespace LoggerClientFacade
             {
                 TcpListener tcpListener = (TcpListener)ar.AsyncState;
 
-                TcpClient tcpClient = tcpListener.EndAcceptTcpClient(ar);
+                using (TcpClient tcpClient = tcpListener.EndAcceptTcpClient(ar))
+                {
+                    NetworkStream networkStream = tcpClient.GetStream();
 
-                NetworkStream networkStream = tcpClient.GetStream();
-
-                byte[] bytes = new byte[256];
-                networkStream.Read(bytes, 0, bytes.Length);
-                RespuestaSocket = System.Text.Encoding.ASCII.GetString(bytes);
-                tcpClient.Close();
+                    byte[] bytes = new byte[256];
+                    int bytesLeidos = networkStream.Read(bytes, 0, bytes.Length);
+                    if (bytesLeidos > 0)
+                    {
+                        RespuestaSocket = System.Text.Encoding.ASCII.GetString(bytes, 0, bytesLeidos);
+                    }
+                    tcpClient.Close();
+                }
             }
             catch
             {
@@ -1282,27 +1291,29 @@ namespace LoggerClientFacade
             bool RespuestaEnvio = false;
             try
             {
-                TcpClient tcpClient = new TcpClient();
-                tcpClient.Connect("127.0.0.1", Puerto);
-
-                NetworkStream ns = tcpClient.GetStream();
-
-                if (ns.CanWrite)
+                using (TcpClient tcpClient = new TcpClient())
                 {
-                    Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
-                    ns.Write(arrBytesEnviar, 0, arrBytesEnviar.Length);
+                    tcpClient.Connect("127.0.0.1", Puerto);
 
-                    tcpClient.Close();
-                    ns.Close();
+                    NetworkStream ns = tcpClient.GetStream();
 
-                    RespuestaEnvio = true;
-                }
-                else
-                {
-                    GuardarError(new ApplicationException("cannot write data from this stream"));
+                    if (ns.CanWrite)
+                    {
+                        Byte[] arrBytesEnviar = Encoding.ASCII.GetBytes(Mensaje);
+                        ns.Write(arrBytesEnviar, 0, arrBytesEnviar.Length);
 
-                    tcpClient.Close();
-                    RespuestaEnvio = false;
+                        tcpClient.Close();
+                        ns.Close();
+
+                        RespuestaEnvio = true;
+                    }
+                    else
+                    {
+                        GuardarError(new ApplicationException("cannot write data from this stream"));
+
+                        tcpClient.Close();
+                        RespuestaEnvio = false;
+                    }
                 }
             }
             catch (SocketException SE)

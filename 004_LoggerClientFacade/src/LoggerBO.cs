@@ -198,7 +198,10 @@ namespace LoggerClientFacade
                     lm.CapturaDatosInsertar(oCapturaDatos, Funciones.GetToken()); 
                 } 
             } 
-            catch { } 
+            catch (Exception ex) 
+            { 
+                Funciones.GuardarError(ex); 
+            } 
         } 
         public void ActualizarAnexo(string HostName, string Anexo) 
         { 
@@ -700,9 +703,10 @@ namespace LoggerClientFacade
                             finEventoAbierto = false;
                         else
                         {
-                            switch (new LoggerBO().FinalizarEvento(OperadorId, evento.IdEvento, hostName).Substring(0, 2))
+                            string finEvento = new LoggerBO().FinalizarEvento(OperadorId, evento.IdEvento, hostName);
+                            switch (finEvento.Length < 2 ? "ER" : finEvento.Substring(0, 2))
                             {
-                                case "OK": finEventoAbierto = true; break;
+                                case "OK": break;
                                 case "NO":
                                 case "ER": finEventoAbierto = false; break;
                                 default: break;

@@ -1,3 +1,4 @@
+using System; 
 using System.Collections.Generic; 
 using LoggerUpdaterBE; 
 using LoggerClientFacade.LoggerWSE4.LoggerUpdater; 
@@ -22,7 +23,10 @@ namespace LoggerClientFacade
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Funciones.GuardarError(ex);
+            }
             return tareasPendientes;
         }
         public void ActualizarEstadoTarea(Tarea oTarea)
@@ -36,7 +40,10 @@ namespace LoggerClientFacade
                     lu.ActualizarEstadoTarea(oTarea, Funciones.GetToken());
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Funciones.GuardarError(ex);
+            }
         } 
         public void GuardarResultadoPaso(Tarea oTarea, Paso oPaso) 
         { 
@@ -49,7 +56,10 @@ namespace LoggerClientFacade
                     lu.GuardarResultadoPaso(oTarea, oPaso, Funciones.GetToken()); 
                 } 
             } 
-            catch { } 
+            catch (Exception ex) 
+            { 
+                Funciones.GuardarError(ex);
+            } 
         }
         public List<Paso> PasosListar(Tarea oTarea)
         {
@@ -67,7 +77,10 @@ namespace LoggerClientFacade
                     } 
                 } 
             } 
-            catch { } 
+            catch (Exception ex) 
+            { 
+                Funciones.GuardarError(ex);
+            } 
             return listaPasos;
         } 
     } 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using LoggerClientFacade;
 using Xunit;
 
@@ -53,6 +54,15 @@ namespace BackEnd.Tests
             return new Caido();
         }
 
+        /// <summary>
+        /// Until disposed, server 1's Logger is a listener that passes each call on to the stand-in
+        /// but answers the given web method with a server error.
+        /// </summary>
+        public static IDisposable LoggerQueFallaEn(string metodo)
+        {
+            return new Intermediario(metodo);
+        }
+
         public static int PuertoLibre()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -74,6 +84,53 @@ namespace BackEnd.Tests
             public void Dispose()
             {
                 File.WriteAllText("WebServers.xml", original);
+            }
+        }
+
+        private class Intermediario : IDisposable
+        {
+            private readonly string original = File.ReadAllText("WebServers.xml");
+            private readonly HttpListener listener = new HttpListener();
+
+            public Intermediario(string metodo)
+            {
+                string logger = Funciones.ObtenerWebService("1", "Logger");
+                string url = "http://127.0.0.1:" + PuertoLibre() + "/";
+                listener.Prefixes.Add(url);
+                listener.Start();
+                Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext llamada = listener.GetContext();
+                        string accion = llamada.Request.Headers["SOAPAction"];
+                        if (accion.Contains(metodo))
+                        {
+                            llamada.Response.StatusCode = 500;
+                        }
+                        else
+                        {
+                            using (WebClient cliente = new WebClient())
+                            using (MemoryStream cuerpo = new MemoryStream())
+                            {
+                                llamada.Request.InputStream.CopyTo(cuerpo);
+                                cliente.Headers["Content-Type"] = llamada.Request.ContentType;
+                                cliente.Headers["SOAPAction"] = accion;
+                                byte[] respuesta = cliente.UploadData(logger, cuerpo.ToArray());
+                                llamada.Response.ContentType = cliente.ResponseHeaders["Content-Type"];
+                                llamada.Response.OutputStream.Write(respuesta, 0, respuesta.Length);
+                            }
+                        }
+                        llamada.Response.Close();
+                    }
+                });
+                File.WriteAllText("WebServers.xml", original.Replace(logger, url + "Logger.asmx"));
+            }
+
+            public void Dispose()
+            {
+                File.WriteAllText("WebServers.xml", original);
+                listener.Stop();
             }
         }
     }

@@ -125,10 +125,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void FinalizarEventoAbierto_cierra_el_abierto_pero_no_el_que_requiere_aprobacion_de_fin()
+        public void FinalizarEventoAbierto_cierra_el_abierto_pero_no_el_que_requiere_aprobacion_de_fin_o_el_servidor_no_cierra()
         {
             const int operador = 7;
             Assert.StartsWith("OK", bo.RegistroEvento(operador, 10, "PC-VENTAS-01"));
+            using (Entorno.LoggerQueFallaEn("FinalizarEvento"))
+            {
+                Assert.False(bo.FinalizarEventoAbierto(operador, "PC-VENTAS-01"));
+            }
+            Assert.Equal(0, Assert.Single(bo.ListarEventos(operador)).Estado);
             Assert.True(bo.FinalizarEventoAbierto(operador, "PC-VENTAS-01"));
             Assert.Equal(4, Assert.Single(bo.ListarEventos(operador)).Estado);
 

@@ -69,19 +69,28 @@ namespace BackEnd.Tests
             Assert.False(Funciones.SocketSend("x", Entorno.PuertoLibre()));
         }
 
-        [Fact]
-        public void SocketListen_devuelve_la_respuesta_o_error_al_vencer_el_plazo()
+        /// <summary>Sends the reply once SocketListen has its listener up.</summary>
+        private static void Responder(int puerto, string respuesta)
         {
-            int puerto = Entorno.PuertoLibre();
             Task.Run(() =>
             {
-                // Retries only until SocketListen has its listener up.
-                for (int i = 0; i < 50 && !Funciones.SocketSend("OK|123", puerto); i++)
+                for (int i = 0; i < 50 && !Funciones.SocketSend(respuesta, puerto); i++)
                 {
                     Thread.Sleep(100);
                 }
             });
-            Assert.Equal("OK|123", Funciones.SocketListen(puerto, 10).TrimEnd('\0'));
+        }
+
+        [Fact]
+        public void SocketListen_devuelve_la_respuesta_o_error_al_vencer_el_plazo()
+        {
+            int puerto = Entorno.PuertoLibre();
+            Responder(puerto, "OK|123");
+            Assert.Equal("OK|123", Funciones.SocketListen(puerto, 10));
+
+            puerto = Entorno.PuertoLibre();
+            Responder(puerto, string.Empty);
+            Assert.Equal("[error]", Funciones.SocketListen(puerto, 2));
 
             Assert.Equal("[error]", Funciones.SocketListen(Entorno.PuertoLibre(), 1));
         }
