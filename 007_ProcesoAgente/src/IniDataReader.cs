@@ -13,8 +13,8 @@ namespace ProcesoAgente
         }
 
         /// <summary>
-        /// Returns the rest of the first line containing keyName, without "keyName="; an empty
-        /// string when the file or key is missing.
+        /// Returns the rest of the first line starting with "keyName=", without that prefix; an
+        /// empty string when the file or key is missing.
         /// </summary>
         public string GetStringValue(string keyName)
         {
@@ -27,9 +27,8 @@ namespace ProcesoAgente
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    // keyName is used as a regex pattern and may match inside a longer key or in
-                    // the middle of a line.
-                    string search = System.Text.RegularExpressions.Regex.Match(line, keyName + ".*").Value;
+                    // keyName is used as a regex pattern, anchored to the start of the line.
+                    string search = System.Text.RegularExpressions.Regex.Match(line, "^" + keyName + "=.*").Value;
                     if (search != "")
                     {
                         stringValue = search.Replace(keyName + "=", "");

@@ -59,12 +59,18 @@ namespace ProcesoAgente
             {
                 XmlSerializer serializer = new XmlSerializer(oEquipoInfo.GetType());
                 System.IO.StreamReader reader = new System.IO.StreamReader(strRutaTMp);
-                // The ref parameter is replaced by the deserialized object, so the caller's
-                // previous instance and its data are discarded; without the file a fresh empty
-                // instance is given instead.
-                oEquipoInfo = (EquipoInfo)serializer.Deserialize(reader);
-                reader.Close();
-                reader.Dispose();
+                try
+                {
+                    // The ref parameter is replaced by the deserialized object, so the caller's
+                    // previous instance and its data are discarded; without the file a fresh empty
+                    // instance is given instead.
+                    oEquipoInfo = (EquipoInfo)serializer.Deserialize(reader);
+                }
+                finally
+                {
+                    reader.Close();
+                    reader.Dispose();
+                }
                 serializer = null;
                 reader = null;
             }
@@ -343,14 +349,19 @@ namespace ProcesoAgente
         {
             // WMI: Domain & UserName
             string strQuery = string.Format("SELECT * FROM Win32_ComputerSystem");
-            ManagementObjectSearcher woresults = new ManagementObjectSearcher();
-            woresults.Query = new ObjectQuery(strQuery);
-            foreach (ManagementObject queryObj in woresults.Get())
+            using (ManagementObjectSearcher woresults = new ManagementObjectSearcher())
             {
-                // With several instances the last one overwrites. A null Domain or UserName throws
-                // here, which ObtenerDatosPC swallows, leaving both fields as they were.
-                oEquipoInfo.Dominio = queryObj["Domain"].ToString();
-                oEquipoInfo.Usuario = queryObj["UserName"].ToString();
+                woresults.Query = new ObjectQuery(strQuery);
+                using (ManagementObjectCollection resultados = woresults.Get())
+                {
+                    foreach (ManagementObject queryObj in resultados)
+                    {
+                        // With several instances the last one overwrites. A null Domain or UserName
+                        // throws here, which ObtenerDatosPC swallows, leaving both fields as they were.
+                        oEquipoInfo.Dominio = queryObj["Domain"].ToString();
+                        oEquipoInfo.Usuario = queryObj["UserName"].ToString();
+                    }
+                }
             }
 
         }
@@ -626,13 +637,18 @@ namespace ProcesoAgente
             {
                 // The class name is put into the query text as given.
                 string strQuery = string.Format("SELECT * FROM " + Class);
-                ManagementObjectSearcher woresults = new ManagementObjectSearcher();
-                woresults.Query = new ObjectQuery(strQuery);
-                foreach (ManagementObject queryObj in woresults.Get())
+                using (ManagementObjectSearcher woresults = new ManagementObjectSearcher())
                 {
-                    // With several instances the last one's value is returned; a null property
-                    // throws and returns what was read before.
-                    strReturn = queryObj.GetPropertyValue(Property).ToString();
+                    woresults.Query = new ObjectQuery(strQuery);
+                    using (ManagementObjectCollection resultados = woresults.Get())
+                    {
+                        foreach (ManagementObject queryObj in resultados)
+                        {
+                            // With several instances the last one's value is returned; a null
+                            // property throws and returns what was read before.
+                            strReturn = queryObj.GetPropertyValue(Property).ToString();
+                        }
+                    }
                 }
 
             }
