@@ -28,27 +28,27 @@ namespace LoggerPad
                 string validarRuta = validacionRuta.Split('|')[1];
 
                 string textoConsola = args[0];
-                char valAuxiliar = ',';
+                char separador = ',';
                 string dniOperador = "";
-                string pocisionamiento = "";
-                int valPosicionAux = -1;
-                int valMaxLnig = textoConsola.Length;
+                string prefijo = "";
+                int posicionSeparador = -1;
+                int largoTexto = textoConsola.Length;
 
-                if (valMaxLnig >= 16)
+                if (largoTexto >= 16)
                 {
-                    pocisionamiento = textoConsola.Substring(0, 15);
+                    prefijo = textoConsola.Substring(0, 15);
                 }
-                valPosicionAux = textoConsola.IndexOf(valAuxiliar);
+                posicionSeparador = textoConsola.IndexOf(separador);
 
-                if (valPosicionAux >= 0)
+                if (posicionSeparador >= 0)
                 {
-                    dniOperador = textoConsola.Substring(valPosicionAux + 1, valMaxLnig - valPosicionAux - 1);
+                    dniOperador = textoConsola.Substring(posicionSeparador + 1, largoTexto - posicionSeparador - 1);
                 }
                 #endregion
 
                 if (validarRuta == "1")
                 {
-                    if (pocisionamiento == "LAUNCHTOKEN0000")
+                    if (prefijo == "LAUNCHTOKEN0000")
                     {
                         frl.operadorDNI = dniOperador;
                         Application.Run(frl);
@@ -65,9 +65,9 @@ namespace LoggerPad
                             StringBuilder htmlMensaje = new StringBuilder();
                             htmlMensaje.AppendLine("Sr.(a)  del area de Seguridad.");
                             htmlMensaje.AppendLine();
-                            htmlMensaje.AppendLine("El usuario que esta en la pc '" + Convert.ToString(Dns.GetHostName()) + "', está intentando abrir el LoggerPad de forma incorrecta.");
+                            htmlMensaje.AppendLine("El usuario que esta en la pc '" + Dns.GetHostName() + "', está intentando abrir el LoggerPad de forma incorrecta.");
                             htmlMensaje.AppendLine();
-                            htmlMensaje.AppendLine("El Texto enviado mediante la ejecucion de Consola es: '" + textoConsola + "', y fue ejecutado a las: " + Convert.ToString(DateTime.Now));
+                            htmlMensaje.AppendLine("El Texto enviado mediante la ejecucion de Consola es: '" + textoConsola + "', y fue ejecutado a las: " + DateTime.Now);
                             htmlMensaje.AppendLine();
                             htmlMensaje.AppendLine("Logger");
                             string[] correos = { correoAlerta };
@@ -80,7 +80,7 @@ namespace LoggerPad
                 }
                 else
                 {
-                    if (pocisionamiento == "LAUNCHTOKEN0000")
+                    if (prefijo == "LAUNCHTOKEN0000")
                     {
                         frl.operadorDNI = dniOperador;
 
