@@ -452,7 +452,7 @@ namespace LoggerClientFacade
 
         public static int ObtenerInicioApagado(string HostName)
         {
-            int TimeOut = 19;
+            int InicioApagado = 19;
 
             int WSDisponible = ObtenerWSDisponible();
             if (WSDisponible != -1)
@@ -460,12 +460,12 @@ namespace LoggerClientFacade
                 try
                 {
                     LoggerWSE4.Funciones.Funciones Funciones = new LoggerWSE4.Funciones.Funciones(WSDisponible);
-                    TimeOut = Funciones.ObtenerInicioApagado(HostName, GetToken());
+                    InicioApagado = Funciones.ObtenerInicioApagado(HostName, GetToken());
                 }
                 catch { }
             }
 
-            return TimeOut;
+            return InicioApagado;
 
         }
 
@@ -489,7 +489,7 @@ namespace LoggerClientFacade
 
         public static int ObtenerValidarFinTurno()
         {
-            int TimeOut = 0;
+            int ValidarFinTurno = 0;
 
             int WSDisponible = ObtenerWSDisponible();
             if (WSDisponible != -1)
@@ -497,11 +497,11 @@ namespace LoggerClientFacade
                 try
                 {
                     LoggerWSE4.Funciones.Funciones Funciones = new LoggerWSE4.Funciones.Funciones(WSDisponible);
-                    TimeOut = Funciones.ObtenerValidarFinTurno(GetToken());
+                    ValidarFinTurno = Funciones.ObtenerValidarFinTurno(GetToken());
                 }
                 catch { }
             }
-            return TimeOut;
+            return ValidarFinTurno;
 
         }
 
@@ -588,7 +588,7 @@ namespace LoggerClientFacade
             LASTINPUTINFO LastUserAction = new LASTINPUTINFO();
             // GetLastInputInfo requires cbSize to be set to the structure size before the call, or
             // the call fails.
-            LastUserAction.cbSize = Convert.ToInt32(Marshal.SizeOf(LastUserAction));
+            LastUserAction.cbSize = Marshal.SizeOf(LastUserAction);
             if (GetLastInputInfo(ref LastUserAction))
             {
                 // Both values are 32-bit millisecond tick counts, so the difference stays correct
@@ -653,7 +653,7 @@ namespace LoggerClientFacade
 
         public static string ObtenerTelSolicitudesIP()
         {
-            string TelDatosIP = "127.0.0.1";
+            string TelSolicitudesIP = "127.0.0.1";
 
             int WSDisponible = ObtenerWSDisponible();
             if (WSDisponible != -1)
@@ -661,11 +661,11 @@ namespace LoggerClientFacade
                 try
                 {
                     LoggerWSE4.Funciones.Funciones Funciones = new LoggerWSE4.Funciones.Funciones(WSDisponible);
-                    TelDatosIP = Funciones.ObtenerTelSolicitudesIP(GetToken());
+                    TelSolicitudesIP = Funciones.ObtenerTelSolicitudesIP(GetToken());
                 }
                 catch { }
             }
-            return TelDatosIP;
+            return TelSolicitudesIP;
 
         }
 
@@ -782,7 +782,7 @@ namespace LoggerClientFacade
             String IPs = String.Empty;
             foreach (IPAddress address in hostEntry.AddressList)
             {
-                if (address.AddressFamily.ToString() == "InterNetwork")
+                if (address.AddressFamily == AddressFamily.InterNetwork)
                 {
 
                     IPs += Environment.NewLine + address.ToString();
@@ -958,7 +958,7 @@ namespace LoggerClientFacade
                             // The reader must already be closed. Reopening the same file for
                             // writing while it is still open would fail with a sharing violation.
                             StreamWriter oFileWrite = new StreamWriter(Archivo, false);
-                            oSerializador.Serialize((TextWriter)oFileWrite, oProcess);
+                            oSerializador.Serialize(oFileWrite, oProcess);
                             oFileWrite.Close();
                             oFileWrite.Dispose();
                             oFileWrite = null;
@@ -1460,10 +1460,10 @@ namespace LoggerClientFacade
 
             XmlDocument ArchivoXML = new XmlDocument();
             ArchivoXML.Load(_path);
-            XmlNodeList textoTraducir = ArchivoXML.DocumentElement.SelectNodes("//WebServers/WebServer" + ServidorId + "/" + Servicio);
-            if (textoTraducir.Count > 0)
+            XmlNodeList nodoServicio = ArchivoXML.DocumentElement.SelectNodes("//WebServers/WebServer" + ServidorId + "/" + Servicio);
+            if (nodoServicio.Count > 0)
             {
-                return textoTraducir.Item(0).InnerXml;
+                return nodoServicio.Item(0).InnerXml;
             }
 
             return String.Empty;
