@@ -44,7 +44,7 @@ namespace LoggerClientFacade
                         rutaXML = File.ReadAllText(Environment.GetEnvironmentVariable("SystemDrive") + "\\MAPCampanas\\Plataformas.xml"); 
                     string decryptedData = Encryptor.DecryptText(rutaXML); 
                     StringReader reader = new StringReader(decryptedData); 
-                    XmlSerializer s = new XmlSerializer(new List<Campanas>().GetType()); 
+                    XmlSerializer s = new XmlSerializer(typeof(List<Campanas>)); 
                     oOperadorLoggado.Aplicaciones = (List<Campanas>)s.Deserialize(reader); 
                     reader.Close(); 
                     s = null; 
@@ -91,7 +91,7 @@ namespace LoggerClientFacade
                         rutaXML = File.ReadAllText(Environment.GetEnvironmentVariable("SystemDrive") + "\\MAPCampanas\\Plataformas.xml"); 
                     string decryptedData = Encryptor.DecryptText(rutaXML); 
                     StringReader reader = new StringReader(decryptedData); 
-                    XmlSerializer s = new XmlSerializer(new List<Campanas>().GetType()); 
+                    XmlSerializer s = new XmlSerializer(typeof(List<Campanas>)); 
                     oOperadorLoggado.Aplicaciones = (List<Campanas>)s.Deserialize(reader); 
                     reader.Close(); 
                     s = null; 
@@ -126,8 +126,7 @@ namespace LoggerClientFacade
                 { 
                     LoggerWSE4.Logger.Logger lm = new LoggerWSE4.Logger.Logger(i); 
                     lm.Timeout = 10000; 
-                    string token = Funciones.GetToken(); 
-                    lm.CerrarLogger(operadorId, Hostname, token); 
+                    lm.CerrarLogger(operadorId, Hostname, Funciones.GetToken()); 
                 } 
             } 
             catch (Exception ex) 
@@ -145,8 +144,7 @@ namespace LoggerClientFacade
                 { 
                     LoggerWSE4.Logger.Logger lm = new LoggerWSE4.Logger.Logger(i); 
                     lm.Timeout = 10000; 
-                    string token = Funciones.GetToken(); 
-                    lm.BloqueoLogger(operadorId, Hostname, token); 
+                    lm.BloqueoLogger(operadorId, Hostname, Funciones.GetToken()); 
                 } 
             } 
             catch (Exception ex) 
@@ -484,21 +482,21 @@ namespace LoggerClientFacade
 
         public int MensajesObtenerSinLeer(Operador oOperador)
         {
-            int i = 0;
+            int sinLeer = 0;
             try
             {
-                int j = Funciones.ObtenerWSDisponible();
-                if (j != -1)
+                int i = Funciones.ObtenerWSDisponible();
+                if (i != -1)
                 {
-                    LoggerWSE4.Logger.Logger lm = new LoggerWSE4.Logger.Logger(j);
-                    i = lm.MensajesObtenerSinLeer(oOperador, Funciones.GetToken());
+                    LoggerWSE4.Logger.Logger lm = new LoggerWSE4.Logger.Logger(i);
+                    sinLeer = lm.MensajesObtenerSinLeer(oOperador, Funciones.GetToken());
                 }
             }
             catch (Exception ex)
             {
                 Funciones.GuardarError(ex);
             }
-            return i;
+            return sinLeer;
         }
 
         public void MensajesActualizarLeidos(Operador oOperador)
