@@ -10,13 +10,13 @@ namespace Encriptacion
     {
         public static void Encrypt(string RutaArchivo, string RutaDestino)
         {
-            string SaltValue = "YOUR_PASSWORD_HERE"; // Clave de encriptación
+            string ClaveEncriptacion = "YOUR_PASSWORD_HERE"; // Clave de encriptación
             using (FileStream inFile = new FileStream(RutaArchivo, FileMode.Open, FileAccess.Read)) // Creamos los objetos FileStream para leer el archivo a encriptar
             using (FileStream EncryptedFile = new FileStream(RutaDestino, FileMode.Create, FileAccess.Write)) // y crear el archivo de destino.
             {
                 RijndaelManaged rijndaelManaged = new RijndaelManaged(); // Creamos el objeto para encriptar/desencriptar con Rijndael AES (128, 192 o 256 bits)
                 byte[] saltvalue = Encoding.ASCII.GetBytes("YOUR_SALT_HERE"); // Establecemos un valor "salt"
-                PasswordDeriveBytes password = new PasswordDeriveBytes(SaltValue, saltvalue);// creamos un objeto para crear la clave que se basa en la contraseña y el salt.
+                PasswordDeriveBytes password = new PasswordDeriveBytes(ClaveEncriptacion, saltvalue);// creamos un objeto para crear la clave que se basa en la contraseña y el salt.
                 rijndaelManaged.Key = password.GetBytes(rijndaelManaged.KeySize / 8); // Generamos la clave de encriptación/desencriptación
                 rijndaelManaged.IV = password.GetBytes(rijndaelManaged.BlockSize / 8);
                 byte[] textoPlanoEnBytes = new byte[inFile.Length];// Creamos en array de bytes que contendrá el archivo a encriptar y lo leemos de dichoarchivo.
@@ -30,10 +30,10 @@ namespace Encriptacion
 
         public static string Decrypt(string RutaArchivo)
         {
-            string SaltValue = "YOUR_PASSWORD_HERE"; // Clave de encriptación
+            string ClaveEncriptacion = "YOUR_PASSWORD_HERE"; // Clave de encriptación
             RijndaelManaged rijndaelManaged = new RijndaelManaged(); // Creamos el objeto para desencriptar con Rijndael AES (128, 192 o 256 bits)
             byte[] saltvalue = Encoding.ASCII.GetBytes("YOUR_SALT_HERE"); // Establecemos un valor "salt"
-            PasswordDeriveBytes password = new PasswordDeriveBytes(SaltValue, saltvalue); // creamos un objeto para crear la clave que se basa en la contraseña y el salt.
+            PasswordDeriveBytes password = new PasswordDeriveBytes(ClaveEncriptacion, saltvalue); // creamos un objeto para crear la clave que se basa en la contraseña y el salt.
             rijndaelManaged.Key = password.GetBytes(rijndaelManaged.KeySize / 8); // Generamos la clave de encriptación/desencriptación
             rijndaelManaged.IV = password.GetBytes(rijndaelManaged.BlockSize / 8);
             ICryptoTransform Decryptor = rijndaelManaged.CreateDecryptor();// Creamos el objeto para desencriptar
@@ -52,10 +52,10 @@ namespace Encriptacion
 
         public static string EncryptText(string texto)
         {
-            string SaltValue = "YOUR_PASSWORD_HERE";
+            string ClaveEncriptacion = "YOUR_PASSWORD_HERE";
             RijndaelManaged rijndaelManaged = new RijndaelManaged();
             byte[] saltvalue = Encoding.ASCII.GetBytes("YOUR_SALT_HERE");
-            PasswordDeriveBytes password = new PasswordDeriveBytes(SaltValue, saltvalue);
+            PasswordDeriveBytes password = new PasswordDeriveBytes(ClaveEncriptacion, saltvalue);
 
             rijndaelManaged.Key = password.GetBytes(rijndaelManaged.KeySize / 8);
             rijndaelManaged.IV = password.GetBytes(rijndaelManaged.BlockSize / 8);
@@ -81,10 +81,10 @@ namespace Encriptacion
 
         public static string DecryptText(string textoEncriptado)
         {
-            string SaltValue = "YOUR_PASSWORD_HERE";
+            string ClaveEncriptacion = "YOUR_PASSWORD_HERE";
             RijndaelManaged rijndaelManaged = new RijndaelManaged();
             byte[] saltvalue = Encoding.ASCII.GetBytes("YOUR_SALT_HERE");
-            PasswordDeriveBytes password = new PasswordDeriveBytes(SaltValue, saltvalue);
+            PasswordDeriveBytes password = new PasswordDeriveBytes(ClaveEncriptacion, saltvalue);
 
             rijndaelManaged.Key = password.GetBytes(rijndaelManaged.KeySize / 8);
             rijndaelManaged.IV = password.GetBytes(rijndaelManaged.BlockSize / 8);
