@@ -51,14 +51,14 @@ namespace ProcesoAgente
 
         public void ObtenerModulo(ref EquipoInfo oEquipoInfo)
         {
-            string strRutaTMp = string.Empty;
+            string strRutaTmp = string.Empty;
             // SystemDrive has no trailing slash, so RutaDatosTmp must start with a separator and
             // end with one before the file name.
-            strRutaTMp = Environment.GetEnvironmentVariable("SystemDrive") + ConfigurationManager.AppSettings["RutaDatosTmp"] + "MAPAgentConfig.xml";
-            if (System.IO.File.Exists(strRutaTMp))
+            strRutaTmp = Environment.GetEnvironmentVariable("SystemDrive") + ConfigurationManager.AppSettings["RutaDatosTmp"] + "MAPAgentConfig.xml";
+            if (System.IO.File.Exists(strRutaTmp))
             {
                 XmlSerializer serializer = new XmlSerializer(oEquipoInfo.GetType());
-                System.IO.StreamReader reader = new System.IO.StreamReader(strRutaTMp);
+                System.IO.StreamReader reader = new System.IO.StreamReader(strRutaTmp);
                 try
                 {
                     // The ref parameter is replaced by the deserialized object, so the caller's
@@ -349,10 +349,10 @@ namespace ProcesoAgente
         {
             // WMI: Domain & UserName
             string strQuery = string.Format("SELECT * FROM Win32_ComputerSystem");
-            using (ManagementObjectSearcher woresults = new ManagementObjectSearcher())
+            using (ManagementObjectSearcher buscador = new ManagementObjectSearcher())
             {
-                woresults.Query = new ObjectQuery(strQuery);
-                using (ManagementObjectCollection resultados = woresults.Get())
+                buscador.Query = new ObjectQuery(strQuery);
+                using (ManagementObjectCollection resultados = buscador.Get())
                 {
                     foreach (ManagementObject queryObj in resultados)
                     {
@@ -401,7 +401,7 @@ namespace ProcesoAgente
                 TarjetaRed oTarjetaRed = new TarjetaRed(
                     Convert.ToString(objMO.GetPropertyValue("Description"))
                     , Convert.ToString(objMO.GetPropertyValue("MACAddress"))
-                    , Convert.ToString(strGateways != null && strGateways.Length > 0 ? strGateways[0] : null)
+                    , strGateways != null && strGateways.Length > 0 ? strGateways[0] : null
                     , Convert.ToString(objMO.GetPropertyValue("DHCPServer"))
                     , Convert.ToString(objMO.GetPropertyValue("WINSPrimaryServer"))
                     , Convert.ToString(objMO.GetPropertyValue("WINSSecondaryServer"))
@@ -637,10 +637,10 @@ namespace ProcesoAgente
             {
                 // The class name is put into the query text as given.
                 string strQuery = string.Format("SELECT * FROM " + Class);
-                using (ManagementObjectSearcher woresults = new ManagementObjectSearcher())
+                using (ManagementObjectSearcher buscador = new ManagementObjectSearcher())
                 {
-                    woresults.Query = new ObjectQuery(strQuery);
-                    using (ManagementObjectCollection resultados = woresults.Get())
+                    buscador.Query = new ObjectQuery(strQuery);
+                    using (ManagementObjectCollection resultados = buscador.Get())
                     {
                         foreach (ManagementObject queryObj in resultados)
                         {
